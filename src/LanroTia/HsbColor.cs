@@ -131,9 +131,9 @@ namespace LanroTia
                 }
             }
 
-            // Channels are truncated, not rounded, so 0.5 gives 127. Color.FromArgb throws if a
-            // channel leaves 0..255, so s and b must stay within 0..1.
-            return Color.FromArgb(alpha, (int)(r * 255), (int)(g * 255), (int)(b2 * 255));
+            // Channels are rounded, so a colour converted to HSB and back is unchanged. Color.FromArgb
+            // throws if a channel leaves 0..255, so s and b must stay within 0..1.
+            return Color.FromArgb(alpha, (int)Math.Round(r * 255), (int)Math.Round(g * 255), (int)Math.Round(b2 * 255));
         }
 
         public static HsbColor FromArgb(int red, int green, int blue)

@@ -3,8 +3,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using GSD.Threading.TimeoutWait;
 using MSAudio;
+using MSAudio.Controls;
 
 namespace LanroTia
 {
@@ -300,9 +300,11 @@ namespace LanroTia
             // the EditMode setters store marks without drawing them.
             isItemLoaded = false;
             // Playback starts only when Load reports success. Otherwise the new item stays
-            // assigned and nothing plays.
+            // assigned, nothing plays and Error is raised.
             if (internalPlayer.Load(playItem))
                 this.Play();
+            else
+                this.OnError();
         }
 
         public virtual void Initialize()
@@ -337,8 +339,8 @@ namespace LanroTia
             internalPlayer.StreamLoaded += new EventHandler<PlayerEventArgs>(internalPlayer_StreamLoaded);
             internalPlayer.Seeked += new EventHandler<SeekedEventArgs>(internalPlayer_Seeked);
             // The speed bar works in percent of normal speed.
-            this.trkBar.Minimum = (int)internalPlayer.MinSpeed * 100;
-            this.trkBar.Maximum = (int)internalPlayer.MaxSpeed * 100;
+            this.trkBar.Minimum = (int)(internalPlayer.MinSpeed * 100);
+            this.trkBar.Maximum = (int)(internalPlayer.MaxSpeed * 100);
             // Starts at 100 percent unless the maximum is lower.
             this.trkBar.Value = Math.Min(100, this.trkBar.Maximum);
             this.IsInitialized = true;
@@ -515,16 +517,12 @@ namespace LanroTia
                 lblFrequency.Text = waveFormat.SamplesPerSecond.ToString() + "Hz";
 
                 // The name is the text after the last backslash, or after the last slash if there
-                // is no backslash. With neither, the index is -1 and the whole path is shown. A
-                // separator at position 0 shows an empty name.
+                // is no backslash. With neither, the index is -1 and the whole path is shown.
                 int index = path.LastIndexOf("\\");
                 if (-1 == index)
                     index = path.LastIndexOf("/");
 
-                if (0 == index)
-                    lblName.Text = "";
-                else
-                    lblName.Text = path.Substring(index + 1);
+                lblName.Text = path.Substring(index + 1);
 
                 // The bar counts samples, so its Value and marks share units with the player's
                 // sample positions.
@@ -539,8 +537,8 @@ namespace LanroTia
                 }
                 
                 lblPlay.Enabled = lblPause.Enabled = lblStop.Enabled = true;
-                this.numericUpDown1.Minimum = trkBar.Minimum = (int)internalPlayer.MinSpeed * 100;
-                this.numericUpDown1.Maximum = trkBar.Maximum = (int)internalPlayer.MaxSpeed * 100;
+                this.numericUpDown1.Minimum = trkBar.Minimum = (int)(internalPlayer.MinSpeed * 100);
+                this.numericUpDown1.Maximum = trkBar.Maximum = (int)(internalPlayer.MaxSpeed * 100);
                 this.numericUpDown1.Value = trkBar.Value = Math.Min(100, this.trkBar.Maximum);
                 // This is set last, after the range and marks are in place, so the mark setters
                 // draw only against the new stream.
@@ -910,6 +908,7 @@ namespace LanroTia
             this.label1.Size = new Size(18, 13);
             this.label1.TabIndex = 42;
             this.label1.Text = "%";
+            this.label1.Click += new EventHandler(this.lblFreq_Click);
             // 
             // tmvElapsed
             // 

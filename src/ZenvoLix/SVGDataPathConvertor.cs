@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Drawing.Drawing2D;
 using System.Drawing;
+using System.Globalization;
 
 namespace ZenvoLix
 {
@@ -66,7 +67,7 @@ namespace ZenvoLix
                     // so flush them before switching.
                     if (param.Length > 0)
                     {
-                        currentCommand.parameters.Add(float.Parse(param.ToString()));
+                        currentCommand.parameters.Add(float.Parse(param.ToString(), CultureInfo.InvariantCulture));
                         param.Length = 0;
                     }
 
@@ -91,7 +92,7 @@ namespace ZenvoLix
                     }
                     else
                     {
-                        currentCommand.parameters.Add(float.Parse(param.ToString()));
+                        currentCommand.parameters.Add(float.Parse(param.ToString(), CultureInfo.InvariantCulture));
                         param.Length = 0;
                         if (c == '-')
                         {
@@ -107,12 +108,14 @@ namespace ZenvoLix
             // Flush the number that ends the data, since no following letter or separator does it.
             if (param.Length > 0)
             {
-                currentCommand.parameters.Add(float.Parse(param.ToString()));
+                currentCommand.parameters.Add(float.Parse(param.ToString(), CultureInfo.InvariantCulture));
             }
 
-            // With empty data this adds the '\0' placeholder, and AddRepeatedCommands then throws
-            // IndexOutOfRangeException.
-            commands.Add(currentCommand);
+            // Empty data leaves only the '\0' placeholder, which gives no command.
+            if (currentCommand.command != '\0')
+            {
+                commands.Add(currentCommand);
+            }
 
             AddRepeatedCommands(commands);
 
@@ -128,12 +131,11 @@ namespace ZenvoLix
             for (int i = 0; i < commands.Count; i++)
             {
                 int paramCount = parameterCount[Array.IndexOf(commandChars, commands[i].command)];
-                // For Z or z the count is 0, so any numbers after them throw DivideByZeroException
-                // in the check below.
+                // For Z or z the count is 0, so any numbers after them are invalid.
                 if (commands[i].parameters.Count != paramCount)
                 {
                     // A command with no numbers passes this check and is not split.
-                    if(commands[i].parameters.Count % paramCount != 0)
+                    if(paramCount == 0 || commands[i].parameters.Count % paramCount != 0)
                     {
                         throw new InvalidPathDataException();
                     }
@@ -165,11 +167,13 @@ namespace ZenvoLix
 
         /// <summary>
         /// Only M, Z, L, H, V and C, in both cases, are drawn. S, Q, T and A pass parsing but throw
-        /// NotSupportedException here. currentPoint starts at (0,0).
+        /// NotSupportedException here. currentPoint starts at (0,0). figureStart is where the
+        /// last M or m went, and where Z or z returns.
         /// </summary>
         private static GraphicsPath CreatePath(PathCommand[] commands)
         {
             PointF currentPoint = PointF.Empty;
+            PointF figureStart = PointF.Empty;
             GraphicsPath path = new GraphicsPath();
 
             foreach (PathCommand command in commands)
@@ -177,16 +181,20 @@ namespace ZenvoLix
                 switch (command.command)
                 {
                     case 'M':
-                    case 'm':
                         // A move draws nothing itself. StartFigure keeps the next segment from
                         // joining the previous figure.
                         path.StartFigure();
-                        currentPoint = new PointF(command.parameters[0], command.parameters[1]);
+                        currentPoint = figureStart = new PointF(command.parameters[0], command.parameters[1]);
+                        break;
+                    case 'm':
+                        path.StartFigure();
+                        currentPoint = figureStart = PointF.Add(currentPoint, new SizeF(command.parameters[0], command.parameters[1]));
                         break;
 
                     case 'Z':
                     case 'z':
                         path.CloseFigure();
+                        currentPoint = figureStart;
                         break;
 
                     case 'L':

@@ -1,0 +1,8 @@
+using System;
+
+namespace LanroTia
+{
+    public class PreviewRequestedEventArgs : EventArgs
+    {
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for the maker's MSAudio engine, which can't be had: written from its callers in LanroTia.
+using System;
+
+namespace MSAudio
+{
+    public class PlayerEventArgs : EventArgs
+    {
+    }
+}
