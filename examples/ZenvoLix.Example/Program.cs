@@ -14,7 +14,11 @@ namespace ZenvoLix.Example
             using (GraphicsPath path = SVGDataPathConvertor.CreatePath(string.Join(" ", args)))
             {
                 for (int i = 0; i < path.PointCount; i++)
-                    Console.WriteLine("{0} {1}", path.PathPoints[i], (PathPointType)(path.PathTypes[i] & (byte)PathPointType.PathTypeMask));
+                {
+                    byte type = path.PathTypes[i];
+                    Console.WriteLine("{0} {1}{2}", path.PathPoints[i], (PathPointType)(type & (byte)PathPointType.PathTypeMask),
+                        (type & (byte)PathPointType.CloseSubpath) != 0 ? " CloseSubpath" : "");
+                }
                 Console.WriteLine("Bounds: {0}", path.GetBounds());
             }
         }
