@@ -45,12 +45,7 @@ namespace LanroTia.Tests
 
         private static bool ShowsLevel(Meter meter)
         {
-            using (Bitmap bitmap = new Bitmap(meter.Width, meter.Height))
-            {
-                meter.DrawToBitmap(bitmap, new Rectangle(Point.Empty, meter.Size));
-                Color level = bitmap.GetPixel(meter.Width / 2, meter.Height - 1);
-                return level.ToArgb() == Color.LimeGreen.ToArgb();
-            }
+            return Ui.PixelAt(meter, meter.Width / 2, meter.Height - 1).ToArgb() == Color.LimeGreen.ToArgb();
         }
 
         [Fact]

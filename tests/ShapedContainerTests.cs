@@ -25,11 +25,7 @@ namespace LanroTia.Tests
                 Assert.False(container.Region.IsVisible(100, 3));
                 Assert.True(container.Region.IsVisible(100, 20));
 
-                using (Bitmap bitmap = new Bitmap(200, 100))
-                {
-                    container.DrawToBitmap(bitmap, new Rectangle(0, 0, 200, 100));
-                    Assert.Equal(Color.Teal.ToArgb(), bitmap.GetPixel(100, 50).ToArgb());
-                }
+                Assert.Equal(Color.Teal.ToArgb(), Ui.PixelAt(container, 100, 50).ToArgb());
 
                 container.Width = 300;
                 Assert.True(container.Region.IsVisible(250, 50));

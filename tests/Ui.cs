@@ -70,10 +70,18 @@ namespace LanroTia.Tests
         public static Color BarColor(Player player, double part)
         {
             ColorProgressBar bar = Part<ColorProgressBar>(player, "cpbPlaying");
-            using (Bitmap bitmap = new Bitmap(bar.Width, bar.Height))
+            return PixelAt(bar, BarX(bar, part), bar.Height / 2);
+        }
+
+        /// <summary>
+        /// The colour that a control paints at a point of its client area.
+        /// </summary>
+        public static Color PixelAt(Control control, int x, int y)
+        {
+            using (Bitmap bitmap = new Bitmap(control.Width, control.Height))
             {
-                bar.DrawToBitmap(bitmap, new Rectangle(Point.Empty, bar.Size));
-                return bitmap.GetPixel(BarX(bar, part), bar.Height / 2);
+                control.DrawToBitmap(bitmap, new Rectangle(Point.Empty, control.Size));
+                return bitmap.GetPixel(x, y);
             }
         }
 
