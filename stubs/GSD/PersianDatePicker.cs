@@ -26,8 +26,9 @@ namespace GSD.Windows.Controls
             get { return this.value; }
             set
             {
-                this.value = value;
                 Text = string.Format("{0:0000}/{1:00}/{2:00}", calendar.GetYear(value), calendar.GetMonth(value), calendar.GetDayOfMonth(value));
+                // After the text, so the date set stands as it is, not as read back from its text.
+                this.value = value;
             }
         }
 
