@@ -55,9 +55,10 @@ namespace ZenvoLix.Tests
         }
 
         [Fact]
-        public void MinusSeparatesNumbersAndEmptyDataIsAnEmptyPath()
+        public void MinusAndLineFeedsSeparateNumbersAndEmptyDataIsAnEmptyPath()
         {
             Assert.Equal(new[] { new PointF(0, 0), new PointF(10, -5), new PointF(-1, -2) }, Points("M0 0L10-5-1-2"));
+            Assert.Equal(new[] { new PointF(1, 2), new PointF(10, 20) }, Points("M1\n2\nL10\n20"));
             Assert.Empty(Points(""));
         }
 
@@ -71,6 +72,7 @@ namespace ZenvoLix.Tests
         [Theory]
         [InlineData("M0 0 L1 2 3")]
         [InlineData("M0 0 L1 1 Z 4 5")]
+        [InlineData("M0 0 L")]
         public void WrongNumberCountsAreInvalid(string data)
         {
             Assert.Throws<InvalidPathDataException>(() => SVGDataPathConvertor.CreatePath(data));

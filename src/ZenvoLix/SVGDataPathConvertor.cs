@@ -56,7 +56,7 @@ namespace ZenvoLix
             StringBuilder param = new StringBuilder();
 
             // '-' both ends a number and starts the next as negative, so "10-5" gives 10 and -5.
-            char[] separatorChars = new char[] { '\t', ' ', ',', '-' };
+            char[] separatorChars = new char[] { '\t', ' ', ',', '-', '\n', '\r' };
 
             foreach (char c in pathData)
             {
@@ -80,7 +80,8 @@ namespace ZenvoLix
                     //create new
                     currentCommand = new PathCommand() { command = c, parameters = new List<float>() };
                 }
-                else if(separatorChars.Contains(c))
+                // A '-' right after an exponent marker is the exponent's sign, as in "1e-5".
+                else if(separatorChars.Contains(c) && !(c == '-' && param.Length > 0 && char.ToUpperInvariant(param[param.Length - 1]) == 'E'))
                 {
                     // Runs of separators such as ", " give no empty numbers.
                     if(param.Length == 0)
@@ -100,7 +101,7 @@ namespace ZenvoLix
                         }
                     }
                 }
-                else if ((c >= '0' && c <= '9') || c=='.')
+                else if ((c >= '0' && c <= '9') || c=='.' || c == 'e' || c == 'E' || c == '-')
                 {
                     param.Append(c);
                 }
@@ -134,8 +135,8 @@ namespace ZenvoLix
                 // For Z or z the count is 0, so any numbers after them are invalid.
                 if (commands[i].parameters.Count != paramCount)
                 {
-                    // A command with no numbers passes this check and is not split.
-                    if(paramCount == 0 || commands[i].parameters.Count % paramCount != 0)
+                    // A command that needs numbers and has none is invalid too.
+                    if(paramCount == 0 || commands[i].parameters.Count == 0 || commands[i].parameters.Count % paramCount != 0)
                     {
                         throw new InvalidPathDataException();
                     }
