@@ -32,6 +32,7 @@ namespace LanroTia.Tests
                     }
             HsbColor purple = HsbColor.FromArgb(63, 28, 119);
             Assert.Equal(Color.FromArgb(63, 28, 119), (Color)HsbColor.FromAhsb(purple.H, purple.S, purple.B));
+            Assert.Equal(Color.FromArgb(255, 0, 0), (Color)HsbColor.FromAhsb(360, 100, 100));
         }
 
         [Fact]

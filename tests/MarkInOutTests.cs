@@ -64,6 +64,7 @@ namespace LanroTia.Tests
             player.MarkInOutMode = PlayerMarkInOutMode.EditMode;
             using (Ui.Show(player))
             {
+                player.MarkOut = TimeSpan.FromSeconds(0.3);
                 player.SetSoundItem(Ui.Wav(3, 2));
                 player.MarkIn = TimeSpan.FromSeconds(0.1);
                 player.MarkOut = TimeSpan.FromSeconds(0.3);

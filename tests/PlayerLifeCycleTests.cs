@@ -1,6 +1,8 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using MSAudio;
 using MSAudio.Controls;
@@ -48,6 +50,20 @@ namespace LanroTia.Tests
                 player.SetSoundItem(Ui.Wav(3, 2));
                 Ui.WaitFor(() => player.DurationPassed > TimeSpan.Zero);
             }
+        }
+
+        [Fact]
+        public void DisposingAnInitializedPlayerDisposesItsEngine()
+        {
+            Player player = new Player();
+            bool disposed = false;
+            using (Ui.Show(player))
+            {
+                player.SetSoundItem(Ui.Wav(1, 2));
+                Component clock = (Component)typeof(MSAudio.Player).GetField("clock", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(player.InternalPlayer);
+                clock.Disposed += delegate { disposed = true; };
+            }
+            Assert.True(disposed);
         }
 
         [Fact]

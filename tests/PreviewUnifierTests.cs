@@ -23,7 +23,8 @@ namespace LanroTia.Tests
 
             public void RequestPreview()
             {
-                PreviewRequested(this, new PreviewRequestedEventArgs());
+                if (PreviewRequested != null)
+                    PreviewRequested(this, new PreviewRequestedEventArgs());
             }
 
             public void DetachFromPreview()
@@ -97,6 +98,8 @@ namespace LanroTia.Tests
             unifier.Clear();
             Assert.Equal(1, third.Detaches);
             Assert.Equal(0, unifier.ItemsCount);
+            third.RequestPreview();
+            Assert.Null(unifier.CurrentItem);
         }
     }
 }

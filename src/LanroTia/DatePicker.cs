@@ -63,8 +63,11 @@ namespace LanroTia
 
          private void SwitchToPersian()
          {
-             // Every switch replaces the child with a new picker, even when the mode is unchanged.
+             // Every switch replaces the child with a new picker, even when the mode is unchanged,
+             // and disposes the old one.
              Controls.Clear();
+             if (pdp != null) pdp.Dispose();
+             if (dp != null) dp.Dispose();
 
              pdp = new PersianDatePicker();
              dp = null;
@@ -76,6 +79,8 @@ namespace LanroTia
          private void SwitchToGregorian()
          {
              Controls.Clear();
+             if (pdp != null) pdp.Dispose();
+             if (dp != null) dp.Dispose();
              dp = new DateTimePicker();
              pdp = null;
              dp.Dock = DockStyle.Fill;

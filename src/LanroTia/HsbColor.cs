@@ -87,8 +87,8 @@ namespace LanroTia
                 // the color wheel has six sections
                 // the fraction part of h is used to generate a new number between 0 and 1
                 // after that the new number is used to vary the sections 
-                double sectionPosition = h / 60;
-                // h is in degrees; for example h = 90 gives section 1 with fraction 0.5.
+                double sectionPosition = h % 360 / 60;
+                // h is in degrees; for example h = 90 gives section 1 with fraction 0.5, and 360 is 0.
                 int sectionNumber = (int)Math.Floor(sectionPosition);
                 double fraction = sectionPosition - sectionNumber;
 

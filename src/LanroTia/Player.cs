@@ -453,6 +453,9 @@ namespace LanroTia
         /// </summary>
         private void ApplyMarkinAndMarkoutToInternalPlayer()
         {
+            // With no item or no player yet, the mark is only stored in the field.
+            if (playItem == null || internalPlayer == null)
+                return;
             if (markOut > this.internalPlayer.GetPositionDuration())
                 playItem.MarkOut = MarkOut;
             else
@@ -487,7 +490,7 @@ namespace LanroTia
         }
 
         /// <summary>
-        /// This handler detaches and stops but does not dispose internalPlayer.
+        /// This handler detaches, stops and disposes internalPlayer.
         /// </summary>
         private void Player_Disposed(object sender, EventArgs e)
         {
@@ -497,6 +500,7 @@ namespace LanroTia
                 internalPlayer.StreamLoaded -= new EventHandler<PlayerEventArgs>(internalPlayer_StreamLoaded);
                 internalPlayer.Seeked -= new EventHandler<SeekedEventArgs>(internalPlayer_Seeked);
                 internalPlayer.Stop(false);
+                internalPlayer.Dispose();
             }
         }
 

@@ -29,6 +29,11 @@ namespace LanroTia
         public void Clear()
         {
             DetachFromPreview();
+            foreach (IPreviewable item in unificationList)
+            {
+                item.PreviewRequested -= new EventHandler<PreviewRequestedEventArgs>(item_PreviewRequested);
+                item.DetachedFromPreview -= new EventHandler(item_DetachedFromPreview);
+            }
             unificationList.Clear();
         }
 

@@ -101,10 +101,13 @@ namespace LanroTia
             {
                 this.verboseAntiAliase = value;
                 // The snapshot bitmap is screen-sized and allocated once. Turning the option off
-                // drops the reference.
+                // disposes it.
                 if (value && (this.bmp == null))
                     this.bmp = new Bitmap(Screen.PrimaryScreen.Bounds.Width, Screen.PrimaryScreen.Bounds.Height); if ((!value) && (this.bmp != null))
+                {
+                    this.bmp.Dispose();
                     this.bmp = null;
+                }
             }
         }
 
@@ -178,6 +181,11 @@ namespace LanroTia
                  ControlStyles.AllPaintingInWmPaint |
                  ControlStyles.OptimizedDoubleBuffer, true);
 
+            if (path != null)
+            {
+                path.Dispose();
+                path2.Dispose();
+            }
             path = new GraphicsPath();
 
             int paddingLeft = this.shapePadding.Left;
@@ -265,15 +273,20 @@ namespace LanroTia
             m.Scale((width + 2) / width, (height + 2) / height, MatrixOrder.Append);
             m.Translate(width / 2, height / 2, MatrixOrder.Append);
             path2.Transform(m);
-
+            m.Dispose();
 
         }
         private void RefreshRegion()
         {
             // Clearing the brush forces a fresh parent snapshot at the new size and position.
+            if (this.brush != null)
+                this.brush.Dispose();
             this.brush = null;
             CalculatePaths();
+            Region oldRegion = this.Region;
             this.Region = new Region(path2);
+            if (oldRegion != null)
+                oldRegion.Dispose();
         }
 
         #endregion
@@ -363,7 +376,8 @@ namespace LanroTia
             }
 
             // Color.Empty falls back to the parent's colour, so Parent must be set in that case.
-            e.Graphics.FillPath(new SolidBrush(this.BackColor == Color.Empty ? this.Parent.BackColor : this.BackColor), path);
+            using (SolidBrush fill = new SolidBrush(this.BackColor == Color.Empty ? this.Parent.BackColor : this.BackColor))
+                e.Graphics.FillPath(fill, path);
 
 
             if (this.borderWidth > 0)
@@ -371,8 +385,12 @@ namespace LanroTia
 
                 e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
 
-                Pen p = new Pen(new SolidBrush(this.borderColor)); p.Alignment = PenAlignment.Outset; p.Width = this.borderWidth;
-                e.Graphics.DrawPath(p, path);
+                using (SolidBrush border = new SolidBrush(this.borderColor))
+                using (Pen p = new Pen(border))
+                {
+                    p.Alignment = PenAlignment.Outset; p.Width = this.borderWidth;
+                    e.Graphics.DrawPath(p, path);
+                }
             }
 
         }
