@@ -55,10 +55,11 @@ namespace ZenvoLix.Tests
         }
 
         [Fact]
-        public void MinusAndLineFeedsSeparateNumbersAndEmptyDataIsAnEmptyPath()
+        public void MinusSecondPointsAndLineFeedsSeparateNumbersAndEmptyDataIsAnEmptyPath()
         {
             Assert.Equal(new[] { new PointF(0, 0), new PointF(10, -5), new PointF(-1, -2) }, Points("M0 0L10-5-1-2"));
             Assert.Equal(new[] { new PointF(1, 2), new PointF(10, 20) }, Points("M1\n2\nL10\n20"));
+            Assert.Equal(new[] { new PointF(0.5F, 0.5F), new PointF(1.5F, 0.5F), new PointF(100, 0.5F) }, Points("M.5.5L1.5.5 1e2.5"));
             Assert.Empty(Points(""));
         }
 

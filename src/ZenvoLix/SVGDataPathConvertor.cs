@@ -103,6 +103,13 @@ namespace ZenvoLix
                 }
                 else if ((c >= '0' && c <= '9') || c=='.' || c == 'e' || c == 'E' || c == '-')
                 {
+                    // A '.' after a number's point or exponent starts the next number, so ".5.5"
+                    // gives 0.5 and 0.5.
+                    if (c == '.' && param.ToString().IndexOfAny(new char[] { '.', 'e', 'E' }) >= 0)
+                    {
+                        currentCommand.parameters.Add(float.Parse(param.ToString(), CultureInfo.InvariantCulture));
+                        param.Length = 0;
+                    }
                     param.Append(c);
                 }
             }
