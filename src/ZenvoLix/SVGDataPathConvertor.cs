@@ -41,11 +41,11 @@ namespace ZenvoLix
         /// </summary>
         public static GraphicsPath CreatePath(string svgDataPath)
         {
-            PathCommand[] commands = GetComands(svgDataPath);
+            PathCommand[] commands = GetCommands(svgDataPath);
             return CreatePath(commands);
         }
 
-        private static PathCommand[] GetComands(string pathData)
+        private static PathCommand[] GetCommands(string pathData)
         {
             pathData = pathData.Replace("\r\n", " ");
 
