@@ -14,13 +14,11 @@ namespace LanroTia
 
         static void RGBtoHSB(Color color, out double h, out double s, out double b)
         {
-            double computedH = 0;
-            double computedS = 0;
-            double computedB = 0;
+            h = 0;
 
-            var r = ((double)color.R) / 255.0;
-            var g = ((double)color.G) / 255.0;
-            var b2 = ((double)color.B) / 255.0;
+            var r = color.R / 255.0;
+            var g = color.G / 255.0;
+            var b2 = color.B / 255.0;
 
             double max = Math.Max(r, Math.Max(g, b2));
             double min = Math.Min(r, Math.Min(g, b2));
@@ -31,46 +29,40 @@ namespace LanroTia
                 // only place where max - min can be zero.
                 if (max - min == 0)
                 {
-                    computedH = 0;
+                    h = 0;
                 }
                 else
                 {
-                    computedH = 60 * (g - b2) / (max - min);
+                    h = 60 * (g - b2) / (max - min);
                 }
             }
             else if (max == r && g < b2)
             {
                 // Red is largest but blue exceeds green, so the raw angle is negative. Adding 360
                 // keeps hue in 0..360; for example r=1, g=0, b=0.5 gives -30 + 360 = 330.
-                computedH = (60 * (g - b2) / (max - min)) + 360;
+                h = (60 * (g - b2) / (max - min)) + 360;
             }
             else if (max == g)
             {
-                computedH = (60 * (b2 - r) / (max - min)) + 120;
+                h = (60 * (b2 - r) / (max - min)) + 120;
             }
             else if (max == b2)
             {
-                computedH = (60 * (r - g) / (max - min)) + 240;
+                h = (60 * (r - g) / (max - min)) + 240;
             }
 
 
             // Black has no saturation, and this check also avoids dividing by zero.
             if (max == 0)
             {
-                computedS = 0;
+                s = 0;
             }
             else
             {
-                computedS = 1 - (min / max);
+                s = 1 - (min / max);
             }
 
-            computedB = max;
-
-            h = computedH;
-            s = computedS;
-            b = computedB;
-
-
+            b = max;
         }
 
         static Color HSBtoRGB(double h, double s, double b, int alpha)
@@ -189,9 +181,9 @@ namespace LanroTia
             return ret;
         }
 
-        public static implicit operator Color(HsbColor hsl)
+        public static implicit operator Color(HsbColor hsbColor)
         {
-            return hsl.RgbColor;
+            return hsbColor.RgbColor;
         }
 
     }
