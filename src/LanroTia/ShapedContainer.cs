@@ -194,13 +194,9 @@ namespace LanroTia
             int paddingTop = this.shapePadding.Top;
 
 
-            int myHeight = this.Height;
+            float height = this.Height - Margin.Vertical;
 
-            float height = myHeight - Margin.Vertical;
-
-            int myWidth = this.Width;
-
-            float width = myWidth - Margin.Horizontal;
+            float width = this.Width - Margin.Horizontal;
 
 
             // Create an arc for the upper left corner and 
@@ -343,18 +339,18 @@ namespace LanroTia
 
                     // The total non-client height minus one side border. Example: parent 400 high
                     // with client 362 and left_border 8 gives 30.
-                    int bottom_border = this.Parent.Height - this.Parent.ClientRectangle.Height - left_border;
+                    int top_border = this.Parent.Height - this.Parent.ClientRectangle.Height - left_border;
 
                     this.isDrawingOnBitmap = true;
                     // Two extra pixels cover the enlarged path2 beyond the control's bounds.
-                    Rectangle rect = new Rectangle(0, 0, this.Bounds.Right + 2 + left_border, this.Bounds.Bottom + 2 + bottom_border);
+                    Rectangle rect = new Rectangle(0, 0, this.Bounds.Right + 2 + left_border, this.Bounds.Bottom + 2 + top_border);
                     this.Parent.DrawToBitmap(bmp, rect);
                     this.isDrawingOnBitmap = false;
 
                     TextureBrush br = new TextureBrush(bmp);
                     // Shifts the texture so the parent pixel behind the control lands at the
                     // client origin.
-                    br.TranslateTransform(-1 * this.Left - left_border, -1 * this.Top - bottom_border);
+                    br.TranslateTransform(-this.Left - left_border, -this.Top - top_border);
                     this.brush = br;
                 }
                 e.Graphics.FillRectangle(brush, this.ClientRectangle);
