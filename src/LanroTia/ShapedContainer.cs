@@ -68,7 +68,8 @@ namespace LanroTia
             this.DoubleBuffered = true;
             // The base stays transparent so the parent shows outside the shape. The shape colour
             // is kept in the hiding BackColor property.
-            base.BackColor = Color.Transparent; this.Resize += new EventHandler(ShapedContainer_Resize);
+            base.BackColor = Color.Transparent;
+            this.Resize += new EventHandler(ShapedContainer_Resize);
             this.BackColorChanged += new EventHandler(ShapedContainer_BackColorChanged);
         }
 
@@ -103,7 +104,8 @@ namespace LanroTia
                 // The snapshot bitmap is screen-sized and allocated once. Turning the option off
                 // disposes it.
                 if (value && (this.bmp == null))
-                    this.bmp = new Bitmap(Screen.PrimaryScreen.Bounds.Width, Screen.PrimaryScreen.Bounds.Height); if ((!value) && (this.bmp != null))
+                    this.bmp = new Bitmap(Screen.PrimaryScreen.Bounds.Width, Screen.PrimaryScreen.Bounds.Height);
+                if ((!value) && (this.bmp != null))
                 {
                     this.bmp.Dispose();
                     this.bmp = null;
@@ -119,7 +121,10 @@ namespace LanroTia
             {
                 // Skipping equal values avoids rebuilding the paths and the Region.
                 if (this.horizontalPincushion == value)
-                    return; this.horizontalPincushion = value; this.RefreshRegion(); this.Invalidate();
+                    return;
+                this.horizontalPincushion = value;
+                this.RefreshRegion();
+                this.Invalidate();
             }
         }
 
@@ -130,7 +135,10 @@ namespace LanroTia
             set
             {
                 if (this.verticalPincushion == value)
-                    return; this.verticalPincushion = value; this.RefreshRegion(); this.Invalidate();
+                    return;
+                this.verticalPincushion = value;
+                this.RefreshRegion();
+                this.Invalidate();
             }
         }
 
@@ -141,7 +149,9 @@ namespace LanroTia
             set
             {
                 if (this.shapePadding.Equals(value))
-                    return; this.shapePadding = value; this.ShapePaddingChanged();
+                    return;
+                this.shapePadding = value;
+                this.ShapePaddingChanged();
             }
         }
 
