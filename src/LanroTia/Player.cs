@@ -94,7 +94,7 @@ namespace LanroTia
                 if (DesignMode)
                     return null;
 
-                if ((object)internalPlayer == null)
+                if (internalPlayer == null)
                     return null;
                 else
                 {
