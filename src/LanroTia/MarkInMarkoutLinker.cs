@@ -23,11 +23,11 @@ namespace LanroTia
             // Copy the marks now, so To matches From before any change event fires.
             to.MarkIn = from.MarkIn;
             to.MarkOut = from.MarkOut;
-            from.MarkInChanged += new EventHandler(m_MarkInChanged);
-            from.MarkOutChanged += new EventHandler(m_MarkOutChanged);
+            from.MarkInChanged += new EventHandler(from_MarkInChanged);
+            from.MarkOutChanged += new EventHandler(from_MarkOutChanged);
         }
 
-        private void m_MarkOutChanged(object sender, EventArgs e)
+        private void from_MarkOutChanged(object sender, EventArgs e)
         {
             if (Enabled)
             {
@@ -35,7 +35,7 @@ namespace LanroTia
             }
         }
 
-        private void m_MarkInChanged(object sender, EventArgs e)
+        private void from_MarkInChanged(object sender, EventArgs e)
         {
             if (Enabled)
             {
@@ -68,8 +68,8 @@ namespace LanroTia
 
             Disposed = true;
 
-            from.MarkInChanged -= new EventHandler(m_MarkInChanged);
-            from.MarkOutChanged -= new EventHandler(m_MarkOutChanged);
+            from.MarkInChanged -= new EventHandler(from_MarkInChanged);
+            from.MarkOutChanged -= new EventHandler(from_MarkOutChanged);
             from = to = null;
         }
     }
